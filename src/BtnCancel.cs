@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BtnCancel : MonoBehaviour {
+	
+	void OnButtonClick(){
+		// Returns to Option without calling saveCalibration, unlike BtnOk.
+		Application.LoadLevel("Option");
+	}
+}

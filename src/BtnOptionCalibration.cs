@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnOptionCalibration : MonoBehaviour {
+
+	/// <summary>
+	/// Opens the calibration scene without saving the options.
+	/// </summary>
+	void OnButtonClick ( ) {
+		Application.LoadLevel( "Calibration" );
+	}	
+}

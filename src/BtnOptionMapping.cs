@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnOptionMapping : MonoBehaviour {
+	
+	/// <summary>
+	/// Opens the mapping scene without saving the options.
+	/// </summary>
+	void OnButtonClick ( ) {
+		Application.LoadLevel( "Mapping" );
+	}	
+}

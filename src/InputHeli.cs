@@ -25,7 +25,7 @@ public class InputHeli : MonoBehaviour
 	public bool		_noThrottle = false;
 	public bool		_noXMove = false;
 
-	public InputConverter.EX_MODE_TYPE _exMode = InputConverter.EX_MODE_TYPE.eNone;
+	public InputConverter.EX_MODE_TYPE _exMode = InputConverter.EX_MODE_TYPE.EX_NO;
 
 	public bool _bombEnable = false;
 	public bool _lossyRudder = false;

@@ -1,0 +1,26 @@
+// Stand-in for the Unity engine: a screen rectangle.
+namespace UnityEngine
+{
+	public struct Rect
+	{
+		public float x;
+		public float y;
+		public float width;
+		public float height;
+
+		public Rect(float x, float y, float width, float height)
+		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		public Rect(Rect source)
+		{
+			this = source;
+		}
+
+		public Vector2 center { get { return new Vector2(x + width / 2, y + height / 2); } }
+	}
+}

@@ -40,9 +40,12 @@ namespace UnityEngine
 			return Host._resources.TryGetValue(path, out asset) ? asset : null;
 		}
 
-		// Nothing is loaded that is not in use, so there is nothing to free.
+		// How often the game asked to free unused assets, for the host to read; nothing is freed.
+		public static int unloadCount { get; private set; }
+
 		public static void UnloadUnusedAssets()
 		{
+			unloadCount++;
 		}
 	}
 

@@ -24,8 +24,7 @@ public class BackInfoList : MonoBehaviour
 				return i;
 			}
 		}
-		// No match gives -1 here, while the heli and room lists give 0.
-		return -1;
+		return 0;
 	}
 	public GameObject GetWidhIndex( int index ) {
 		return _prefabBack[index];

@@ -10,7 +10,6 @@ public class StageLoader : MonoBehaviour {
 		// heli setting
 		int heliId = PlayerPrefs.GetInt("SelectHeliId");
 		int roomId = PlayerPrefs.GetInt("SelectRoomId");
-		// Read but not passed on here.
 		bool bombEnable = PlayerPrefs.GetInt("BombEnable") != 0;
 
 		// room
@@ -27,6 +26,8 @@ public class StageLoader : MonoBehaviour {
 												 );
 		HeliInfo i = obj.GetComponent(typeof(HeliInfo)) as HeliInfo;
 		i.LoadData();
+		InputHeli h = obj.GetComponent(typeof(InputHeli)) as InputHeli;
+		h._bombEnable = bombEnable;
 	}
 	
 	// Update is called once per frame

@@ -2,8 +2,10 @@
 using System;
 using System.Collections.Generic;
 
-namespace UnityEngine {
-	public static class AndroidJNI {
+namespace UnityEngine
+{
+	public static class AndroidJNI
+	{
 		static readonly List<string> _names = new List<string>();
 		static readonly Dictionary<string, int> _ints = new Dictionary<string, int>();
 
@@ -14,7 +16,8 @@ namespace UnityEngine {
 		// Host side: e.g. SetStaticIntField("android.os.Build$VERSION", "SDK_INT", 19).
 		public static void SetStaticIntField(string className, string fieldName, int value) { _ints[className + "." + fieldName] = value; }
 
-		static IntPtr Handle(string name) {
+		static IntPtr Handle(string name)
+		{
 			int i = _names.IndexOf(name);
 			if (i < 0) { _names.Add(name); i = _names.Count - 1; }
 			return new IntPtr(i + 1);
@@ -22,7 +25,8 @@ namespace UnityEngine {
 
 		static string Name(IntPtr handle) { return _names[(int)handle - 1]; }
 
-		internal static void Reset() {
+		internal static void Reset()
+		{
 			_names.Clear();
 			_ints.Clear();
 		}

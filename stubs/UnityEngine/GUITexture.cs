@@ -1,13 +1,16 @@
 // Stand-in for the Unity engine: a screen-space texture whose rectangle answers hit tests; nothing is drawn.
-namespace UnityEngine {
-	public class GUITexture : Behaviour {
+namespace UnityEngine
+{
+	public class GUITexture : Behaviour
+	{
 		public Texture texture { get; set; }
 		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset { get; set; }
 
 		// Screen rectangle in pixels, y up: position is the centre and localScale the size as fractions of the screen,
 		// pixelInset adds pixels to both. Answers whatever the object's active state.
-		public bool HitTest(Vector3 screenPosition) {
+		public bool HitTest(Vector3 screenPosition)
+		{
 			float w = Screen.width, h = Screen.height;
 			Vector3 pos = transform.position, scale = transform.localScale;
 			Rect inset = pixelInset;

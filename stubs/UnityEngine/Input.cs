@@ -1,21 +1,24 @@
 // Stand-in for the Unity engine: input state that the host sets before each frame.
 using System.Collections.Generic;
 
-namespace UnityEngine {
+namespace UnityEngine
+{
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public enum KeyCode { Escape = 27, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
 
 	public enum DeviceOrientation { Unknown = 0, LandscapeLeft = 3, LandscapeRight = 4 }
 
-	public struct Touch {
+	public struct Touch
+	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
-	public static class Input {
+	public static class Input
+	{
 		static Touch[] _touches = new Touch[0];
 		static bool _mouseHeld, _mouseUp;
 		static readonly HashSet<KeyCode> _keysDown = new HashSet<KeyCode>(), _keysUp = new HashSet<KeyCode>();
@@ -43,13 +46,15 @@ namespace UnityEngine {
 		public static void SetJoystickNames(params string[] names) { _joysticks = names ?? new string[0]; }
 
 		// Clears the one-frame flags; called by the loop at the end of a frame.
-		internal static void EndFrame() {
+		internal static void EndFrame()
+		{
 			_mouseUp = false;
 			_keysDown.Clear();
 			_keysUp.Clear();
 		}
 
-		internal static void Reset() {
+		internal static void Reset()
+		{
 			EndFrame();
 			_touches = new Touch[0];
 			_mouseHeld = false;

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine: a plain material holder.
-namespace UnityEngine {
-	public class Material : Object {
+namespace UnityEngine
+{
+	public class Material : Object
+	{
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine: a plain texture holder.
-namespace UnityEngine {
-	public class Texture : Object {
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
 	}
 }

@@ -41,7 +41,7 @@ namespace UnityEngine
 		}
 
 		// How often the game asked to free unused assets, for the host to read; nothing is freed.
-		public static int unloadCount { get; private set; }
+		public static int unloadCount { get; internal set; }
 
 		public static void UnloadUnusedAssets()
 		{

@@ -85,8 +85,8 @@ public static class Program
 		conv._iconRud = Tex("IconRud", input.transform, false);
 		conv._iconThr = Tex("IconThr", input.transform, false);
 		conv._iconXmv = Tex("IconXmv", input.transform, false);
-		conv._btnExModeTrue = ExMode("ExModeOn", 0.9f, true, input);
-		conv._btnExModeFalse = ExMode("ExModeOff", 0.8f, false, input);
+		conv._btnExModeTrue = ExMode("ExModeOn", 0.9f, false, input);
+		conv._btnExModeFalse = ExMode("ExModeOff", 0.8f, true, input);
 
 		GameObject cam = new GameObject("Main Camera");
 		cam.tag = "MainCamera";

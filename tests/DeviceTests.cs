@@ -72,12 +72,16 @@ public class DeviceTests : EngineTest
 	public void AddLevelLoadsAdditivelyAndRemovesItself()
 	{
 		Host.RegisterLevel("Room", () => new GameObject("room"));
+		Host.RegisterLevel("Ring", () => new GameObject("ring"));
 		Make<AddLevel>("add")._level = "Room";
+		Make<AddLevel>("add2")._level = "Ring";
 		new GameObject("old");
 		Host.RunFrame();
 		Assert.NotNull(GameObject.Find("room"));
+		Assert.NotNull(GameObject.Find("ring"));
 		Assert.NotNull(GameObject.Find("old"));
 		Assert.Null(GameObject.Find("add"));
+		Assert.Null(GameObject.Find("add2"));
 	}
 
 	[Fact]

@@ -17,8 +17,7 @@ public class ReflectionWall : MonoBehaviour {
 			forward.Normalize();
 			h.Refrection( forward );
 			
-			// Enter leaves the flag false, so the first stay frame pushes once more.
-			_reflect = false;
+			_reflect = true;
 		}
 	}
 	

@@ -9,8 +9,7 @@ public class Tutorial09Wind : MonoBehaviour
 	public float		_transRate = 0.1f;
 
 	void Start () {
-		// z is picked once and stays fixed; only x drifts.
-		_wind = new Vector3(0.0f, 0.0f, Random.Range(_minPower, _maxPower));
+		_wind = new Vector3(Random.Range(_minPower, _maxPower), 0.0f, 0.0f);
 		_inputHeli = this.gameObject.GetComponent(typeof(InputHeli)) as InputHeli;
 		_inputHeli.SetWind(_wind);
 	}

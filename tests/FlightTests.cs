@@ -271,7 +271,11 @@ public class FlightTests : EngineTest
 		Vector3 wall = new Vector3(0, 10, -5);
 		wall.Normalize();
 		Assert.Equal(new Vector3(0, 0, 5), Hit(Make<ReflectionAll>("all"), heli));
-		Assert.Equal(wall * 5, Hit(Make<ReflectionWall>("wall"), heli));
+		ReflectionWall wallHit = Make<ReflectionWall>("wall");
+		Assert.Equal(wall * 5, Hit(wallHit, heli));
+		Assert.Equal(Vector3.zero, Hit(wallHit, heli, "OnCollisionStay"));
+		Hit(wallHit, heli, "OnCollisionExit");
+		Assert.Equal(wall * 5, Hit(wallHit, heli, "OnCollisionStay"));
 		Assert.Equal(new Vector3(0, -5, 0), Hit(Make<ReflectionCeil>("ceil"), heli));
 		Assert.NotNull(GameObject.Find("shock(Clone)"));
 		heli._bombEnable = true;

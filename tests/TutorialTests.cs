@@ -90,7 +90,7 @@ public class TutorialTests : EngineTest
 		}
 		Moved(up, false, true, false);
 		Moved(ahead, false, false, true);
-		Moved(side, true, false, true);
+		Moved(side, true, false, false);
 		Assert.True(right && left);
 	}
 

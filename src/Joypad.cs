@@ -175,15 +175,15 @@ public class Joypad {
 		Debug.Log ("Joypad Load");
 		for(int i=0; i<_calibration.Length; i++)
 		{
-			// Keys never saved read as 0, so an uncalibrated pad gets zero-width ranges.
-			float min = PlayerPrefs.GetFloat("calibration_" + i + "_min");
-			float cen = PlayerPrefs.GetFloat("calibration_" + i + "_cen");
-			float max = PlayerPrefs.GetFloat("calibration_" + i + "_max");
+			// Keys never saved read as the uncalibrated range -1..1.
+			float min = PlayerPrefs.GetFloat("calibration_" + i + "_min", -1.0f);
+			float cen = PlayerPrefs.GetFloat("calibration_" + i + "_cen", 0.0f);
+			float max = PlayerPrefs.GetFloat("calibration_" + i + "_max", 1.0f);
 			_calibration[i] = new Stick(min, cen, max);
 		}
 		for(int i=0; i<SEL_MAX; i++)
 		{
-			_select[i] = PlayerPrefs.GetInt("select_" + i);
+			_select[i] = PlayerPrefs.GetInt("select_" + i, i);
 			_reverse[i] = PlayerPrefs.GetInt("reverse_" + i) != 0;
 		}
 	}

@@ -5,7 +5,7 @@ public class TimerTexture : MonoBehaviour {
 	public Texture[] _tex = new Texture[11];
 	public GameObject _obj;
 	
-	private int	_step;
+	private float	_step;
 
 	// Use this for initialization
 	void Start () {
@@ -24,12 +24,12 @@ public class TimerTexture : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Integer division: clearTime 5 gives step 2, so 3.4 s shows image 6 and 5 s shows image 10.
+	/// clearTime 5 gives step 2, so 3.4 s shows image 6 and 5 s shows image 10.
 	/// </summary>
 	public static void Init(float clearTime) {
 		GameObject obj = GameObject.FindWithTag("Timer");
 		TimerTexture script = obj.GetComponent(typeof(TimerTexture)) as TimerTexture;
-		script._step = 10 / (int)clearTime;
+		script._step = 10 / clearTime;
 		script._obj.guiTexture.texture = script._texOff;
 	}
 	

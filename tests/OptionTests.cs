@@ -94,7 +94,7 @@ public class OptionTests : EngineTest
 		Host.RegisterLevel("Mapping", Mapping);
 		Host.RegisterLevel("Choose", Choose);
 		Host.RegisterLevel("Option", () => Button("map", 0.3f, 0.1f, typeof(BtnOptionMapping)));
-		Input.SetAxisRaw("Horizontal", 0.5f);
+		Input.SetAxisRaw("Vertical", 0.5f);
 		Input.SetAxisRaw("Vertical2", 0.75f);
 		Mapping();
 		Tap("rev");
@@ -145,6 +145,16 @@ public class OptionTests : EngineTest
 		InputConverter c = Flight(-0.75f, 0.25f, 0.75f, 0, 1, 2, 3);
 		Axes(0.5f, -0.25f, 1, -1);
 		Assert.Equal(new[] { 0.5f, -0.5f, 1, 0 }, Read(c));
+	}
+
+	[Fact]
+	public void AJoypadWithNothingSavedReadsEachControlFromItsOwnAxis()
+	{
+		InputConverter c = Flight(-1, 0, 1);
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("InputMode", 4);
+		Axes(0.5f, -0.25f, 0, 0.75f);
+		Assert.Equal(new[] { 0.5f, -0.25f, 0, 0.875f }, Read(c));
 	}
 
 	[Fact]

@@ -292,6 +292,27 @@ public class TutorialTests : EngineTest
 	}
 
 	[Fact]
+	public void TimerScalesToClearTimesOfPartSeconds()
+	{
+		GameObject player = Tagged("Player");
+		var b = Balloon();
+		b._clearTime = 1.5f;
+		Host.RunFrame();
+		In(b, player);
+		Host.RunSeconds(1.15f);
+		Shows(7);
+		Host.RunSeconds(0.4f);
+		Mats(Clr, b);
+		Shows(10);
+		var half = Balloon();
+		half._clearTime = 0.5f;
+		Host.RunFrame();
+		In(half, player);
+		Host.RunSeconds(0.33f);
+		Shows(6);
+	}
+
+	[Fact]
 	public void RingIgnoresCheckPointsOutOfOrder()
 	{
 		GameObject player = Tagged("Player");

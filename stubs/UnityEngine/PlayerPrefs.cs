@@ -7,14 +7,14 @@ namespace UnityEngine
 	{
 		private static readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
-		public static int GetInt(string key)
+		public static int GetInt(string key, int defaultValue = 0)
 		{
-			return Get(key, 0);
+			return Get(key, defaultValue);
 		}
 
-		public static float GetFloat(string key)
+		public static float GetFloat(string key, float defaultValue = 0f)
 		{
-			return Get(key, 0f);
+			return Get(key, defaultValue);
 		}
 
 		public static string GetString(string key)
